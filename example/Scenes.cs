@@ -199,8 +199,8 @@ public static class Scenes
 		timer.timeTM = Label("Time", time);
 		timer.TimesUpDialog = timesUp;
 
-		// Traffic: a car on a square of four waypoints, of which only the first starts active.
-		GameObject traffic = Make("Car", -40, 0, 20);
+		// Traffic: a car behind the bus, on a square of four waypoints of which only the first starts active.
+		GameObject traffic = Make("Car", 0, 0, 12);
 		traffic.AddComponent<BoxCollider>().size = new Vector3(2, 1, 4);
 		traffic.AddComponent<Rigidbody>().mass = 1000;
 		waypoints route = traffic.AddComponent<waypoints>();
@@ -209,7 +209,7 @@ public static class Scenes
 		route.tyres = new Transform[4];
 		for (int i = 0; i < 4; i++)
 		{
-			route.target[i] = Trigger("Waypoint" + (i + 1), i == 0 || i == 3 ? -40 : -60, i < 2 ? 40 : 20, i == 0).transform;
+			route.target[i] = Trigger("Waypoint" + (i + 1), i == 1 || i == 2 ? -20 : 0, i < 2 ? 40 : 12, i == 0).transform;
 			route.wheelCollders[i] = Wheel("CarWheel" + (i + 1), i % 2 == 0 ? -1.2f : 1.2f, i < 2 ? 1.5f : -1.5f, traffic).transform;
 			route.tyres[i] = Make("Tyre" + (i + 1), 0, 0, 0, route.wheelCollders[i].gameObject).transform;
 		}
