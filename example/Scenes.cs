@@ -146,8 +146,8 @@ public static class Scenes
 		bus.tag = "Collider";
 		bus.AddComponent<BoxCollider>().size = new Vector3(2, 1, 4);
 		bus.AddComponent<Rigidbody>();
-		GamePlayScript game = bus.AddComponent<GamePlayScript>();
 		TimeController timer = bus.AddComponent<TimeController>();
+		GamePlayScript game = bus.AddComponent<GamePlayScript>();
 		CarController car = bus.AddComponent<CarController>();
 		car.wheels = new WheelCollider[4];
 		for (int i = 0; i < 4; i++)

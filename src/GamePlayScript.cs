@@ -143,15 +143,12 @@ public class GamePlayScript : MonoBehaviour
 		}
 			
 
-		// Passengers walk 0.1 units per second toward the bus. Indices 0..2 are fixed, so
-		// Passenger needs at least three entries.
+		// Passengers walk 0.1 units per second toward the bus.
 		if(isAnimation)
 		{
 			for(int i=0; i<Passenger.Length; i++)
 			{
-				Passenger[0].transform.position = Vector3.MoveTowards(Passenger[0].transform.position, BusTarget.transform.position, 0.1f*Time.deltaTime);
-				Passenger[1].transform.position = Vector3.MoveTowards(Passenger[1].transform.position, BusTarget.transform.position, 0.1f*Time.deltaTime);
-				Passenger[2].transform.position = Vector3.MoveTowards(Passenger[2].transform.position, BusTarget.transform.position, 0.1f*Time.deltaTime);
+				Passenger[i].transform.position = Vector3.MoveTowards(Passenger[i].transform.position, BusTarget.transform.position, 0.1f*Time.deltaTime);
 			}
 		}
 		
@@ -159,9 +156,7 @@ public class GamePlayScript : MonoBehaviour
 		{
 			for(int i=0; i<EndPassenger.Length; i++)
 			{
-				EndPassenger[0].transform.position = Vector3.MoveTowards(EndPassenger[0].transform.position, BusStopTarget.transform.position, 0.1f*Time.deltaTime);
-				EndPassenger[1].transform.position = Vector3.MoveTowards(EndPassenger[1].transform.position, BusStopTarget.transform.position, 0.1f*Time.deltaTime);
-				EndPassenger[2].transform.position = Vector3.MoveTowards(EndPassenger[2].transform.position, BusStopTarget.transform.position, 0.1f*Time.deltaTime);
+				EndPassenger[i].transform.position = Vector3.MoveTowards(EndPassenger[i].transform.position, BusStopTarget.transform.position, 0.1f*Time.deltaTime);
 			}	
 		}
 		
@@ -191,6 +186,7 @@ public class GamePlayScript : MonoBehaviour
 					pauseButton.SetActive(true);
 					MoPubAds.hideBanner();
 					Time.timeScale = 1;
+					TimeController.isGamePaused = false;
 					ControlsShow();
                    
 					Rotation.stopsteer = true;
@@ -203,7 +199,7 @@ public class GamePlayScript : MonoBehaviour
 					Debug.Log("Main Button");
 				}
 
-				// Adds one to "LevelOpen" on every press. LevelSelection caps 21 back to 20.
+				// Adds one to "LevelOpen" on every press. LevelSelection caps it back to 20.
 				if(hit.collider.name == "Next")
             	{
 					Application.LoadLevel(Application.loadedLevel + 1);

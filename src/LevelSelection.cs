@@ -13,8 +13,8 @@ public class LevelSelection : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Normalises "LevelOpen": unset or 0 becomes 1 and 21 becomes 20, so at least one level is
-	/// open.
+	/// Normalises "LevelOpen": unset or 0 becomes 1 and anything above 20 becomes 20, so at least
+	/// one level is open and no more than there are buttons.
 	/// </summary>
 	void Awake () {
 		
@@ -22,7 +22,7 @@ public class LevelSelection : MonoBehaviour {
 		if(PlayerPrefs.GetInt("LevelOpen")==0){
 			PlayerPrefs.SetInt("LevelOpen",1);
 		}
-		if(PlayerPrefs.GetInt("LevelOpen")==21){
+		if(PlayerPrefs.GetInt("LevelOpen")>20){
 		PlayerPrefs.SetInt("LevelOpen",20);
 		}
 		levelOpen = PlayerPrefs.GetInt("LevelOpen");

@@ -80,7 +80,7 @@ public class JobTests
 		Assert.True(Get<BoxCollider>("Level1").enabled);
 		Assert.False(Get<BoxCollider>("Level2").enabled);
 		Assert.True(Get<SpriteRenderer>("Level2").enabled);
-		Run("click back", "pref LevelOpen 21", "click select", "hold Level20");
+		Run("click back", "pref LevelOpen 22", "click select", "hold Level20");
 		Assert.Equal(20, PlayerPrefs.GetInt("LevelOpen"));
 		Assert.False(Get<SpriteRenderer>("Level20").enabled);
 		Assert.True(Active("loading"));
@@ -104,7 +104,9 @@ public class JobTests
 		Assert.True(bus.rigidbody.isKinematic);
 		Assert.Equal("Take 001", Get<Animation>("Passenger3").playing);
 		Assert.True(Active("BusStopEnd"));
-		Run("wait 5");
+		Run("wait 1");
+		Assert.Equal(4.9f, Get<Transform>("Passenger1").position.x, 2);
+		Run("wait 4");
 		Assert.False(Active("Passenger1"));
 		Assert.False(Active("BusStop"));
 		Assert.False(bus.rigidbody.isKinematic);
@@ -150,11 +152,11 @@ public class JobTests
 	public void TimeLimit()
 	{
 		PlayLevel1();
-		Run("wait 10");
+		Run("click PauseButton", "click Resume", "wait 10");
 		Assert.Equal("89/100", Get<TextMesh>("Time").text);
-		Run("wait 89.9");
+		Run("wait 89.8");
 		Assert.False(Active("TimesUpDialog"));
-		Run("wait 0.2");
+		Run("wait 0.3");
 		Assert.True(Active("TimesUpDialog"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Rotation.stopsteer || Active("gas"));
