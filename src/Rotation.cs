@@ -10,11 +10,10 @@ public class Rotation : MonoBehaviour {
 	public WheelCollider[] frontWheels;
 	public float maxSteerAngle = 30f;
 	public float pixels = 100f;
-	public float steer;
 
 	void Update () {
 
-		steer = 0f;
+		float steer = 0f;
 		if(stopsteer && Input.GetMouseButton(0) && Mybutton.HitChecker(gameObject))
 		{
 			float centre = Camera.main.WorldToScreenPoint(transform.position).x;
