@@ -153,7 +153,8 @@ namespace UnityEngine
 			foreach (Invocation i in invokes.ToArray())
 			{
 				i.time -= Time.deltaTime;
-				if (i.time > 0 || !invokes.Remove(i)) continue;
+				if (i.time > 0) continue;
+				invokes.Remove(i);
 				Send(i.target, i.method);
 			}
 			foreach (MonoBehaviour s in Active<MonoBehaviour>()) if (s.started && s.enabled) Send(s, "OnGUI");
