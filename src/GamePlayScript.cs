@@ -199,11 +199,13 @@ public class GamePlayScript : MonoBehaviour
 					Debug.Log("Main Button");
 				}
 
-				// Adds one to "LevelOpen" on every press. LevelSelection caps it back to 20.
+				// Opens the next level (Level N sits at build index N + 2), unless a replay finds it
+				// open already. After Level20 this is 21, which LevelSelection caps back to 20.
 				if(hit.collider.name == "Next")
             	{
 					Application.LoadLevel(Application.loadedLevel + 1);
-					PlayerPrefs.SetInt("LevelOpen",PlayerPrefs.GetInt("LevelOpen")+1);
+					if(PlayerPrefs.GetInt("LevelOpen") < Application.loadedLevel - 1)
+					PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel - 1);
             		Debug.Log("Next Button");
             	}
 				
@@ -260,9 +262,8 @@ public class GamePlayScript : MonoBehaviour
 			                                 transform.position.y,
 			                                 collision.transform.position.z);
 
-				// rotation.y is a quaternion component in -1..1, not degrees, so the resulting yaw
-				// lies between 89 and 91.
-				transform.rotation = Quaternion.Euler(new Vector3(0f,transform.rotation.y+90,0f));
+				// Turns the bus 90 degrees from its heading.
+				transform.rotation = Quaternion.Euler(new Vector3(0f,transform.eulerAngles.y+90,0f));
 				// Kinematic holds the bus still until hidePassenger releases it.
 				rigidbody.isKinematic = true;
 				busStop++;

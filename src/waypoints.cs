@@ -100,6 +100,11 @@ public class waypoints : MonoBehaviour {
 				tyre.Rotate(3.05f,0,0);
 				
 			}
+			// Moving again lets go of a brake set while something blocked the way.
+			foreach (Transform wheel in wheelCollders)
+			{
+				wheel.GetComponent<WheelCollider>().brakeTorque=0;
+			}
 
 		}
 		else

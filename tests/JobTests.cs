@@ -144,6 +144,12 @@ public class JobTests
 		Run("click Restart");
 		Assert.Equal("Level2", Engine.loadedLevelName);
 		Assert.True(Active("Passenger1"));
+		// A replay of Level2 after Level5 was opened opens nothing new.
+		Run("pref LevelOpen 5");
+		CompleteLevel();
+		Run("click Next");
+		Assert.Equal("Level3", Engine.loadedLevelName);
+		Assert.Equal(5, PlayerPrefs.GetInt("LevelOpen"));
 		Run("click PauseButton", "click Main");
 		Assert.Equal("MainMenu", Engine.loadedLevelName);
 	}

@@ -96,6 +96,16 @@ namespace UnityEngine
 			set { localPosition = parent == null ? value : value - parent.position; }
 		}
 		public Vector3 up { get { return rotation * Vector3.up; } }
+		/// <summary>rotation as degrees (0..360) about x, y and z, in the order that Quaternion.Euler applies them.</summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Vector3 f = rotation * Vector3.forward, r = rotation * new Vector3(1, 0, 0), u = rotation * Vector3.up;
+				return new Vector3(Degrees(System.Math.Asin(Mathf.Clamp(-f.y, -1, 1))), Degrees(System.Math.Atan2(f.x, f.z)), Degrees(System.Math.Atan2(r.y, u.y)));
+			}
+		}
+		static float Degrees(double radians) { return (float)((radians * 180 / System.Math.PI + 360) % 360); }
 		public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
 		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(new Vector3(x, y, z)); }
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
