@@ -205,7 +205,7 @@ public class GamePlayScript : MonoBehaviour
             	{
 					Application.LoadLevel(Application.loadedLevel + 1);
 					if(PlayerPrefs.GetInt("LevelOpen") < Application.loadedLevel - 1)
-					PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel - 1);
+						PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel - 1);
             		Debug.Log("Next Button");
             	}
 				
