@@ -101,7 +101,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				Vector3 f = rotation * Vector3.forward, r = rotation * new Vector3(1, 0, 0), u = rotation * Vector3.up;
+				Vector3 f = rotation * Vector3.forward, r = rotation * new Vector3(1, 0, 0), u = up;
 				return new Vector3(Degrees(System.Math.Asin(Mathf.Clamp(-f.y, -1, 1))), Degrees(System.Math.Atan2(f.x, f.z)), Degrees(System.Math.Atan2(r.y, u.y)));
 			}
 		}
