@@ -12,15 +12,12 @@ public class MultiResGameObject : MonoBehaviour {
 	void Start () 
 	{
 
-		float screenWidth = (float)Screen.width;
-		float screenHeight = (float)Screen.height;
+		float screenWidth = Screen.width;
+		float screenHeight = Screen.height;
 
 		float scalex = transform.localScale.x;
-		float scaley = transform.localScale.y;
 
 		float newscalex = scalex * 480f / 800f * screenWidth / screenHeight;
-
-		float newscaley = scaley * 800f / 480f  * screenWidth / screenHeight;
 
 
 		if(MultiresScale)

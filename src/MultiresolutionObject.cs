@@ -6,10 +6,6 @@ public class MultiresolutionObject : MonoBehaviour
 	public float y;
 	private SpriteRenderer render;
 	
-	public MultiresolutionObject()
-	{
-	}
-	
 	/// <summary>
 	/// Forces landscape, then rescales x scale and x position by 480/800 × width/height. At
 	/// 1920x1080 that is 0.6 × 1.78 ≈ 1.07.
@@ -17,25 +13,17 @@ public class MultiresolutionObject : MonoBehaviour
 	private void Start()
 	{
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
-		// Needs a SpriteRenderer on this object, otherwise Start throws here.
-		this.render = (SpriteRenderer)base.gameObject.GetComponent<SpriteRenderer>().renderer;
-		Vector3 vec = Camera.main.WorldToScreenPoint(this.render.transform.localScale);
+		// Needs a SpriteRenderer on this object, otherwise Start throws on the next line.
+		render = GetComponent<SpriteRenderer>();
+		Vector3 vec = Camera.main.WorldToScreenPoint(render.transform.localScale);
 		float screenWidth = Screen.width;
 		float screenHeight = Screen.height;
-		float scalex = base.transform.localScale.x;
-		float scaley = base.transform.localScale.y;
-		float newscalex = scalex * 480f / 800f * screenHeight / screenWidth;
-		float scaley2 = scalex * 480f / 800f * screenWidth / screenHeight;
-		float scaley3 = scalex * 800f / 480f * screenWidth / screenHeight;
-		float newscalex2 = scalex * 800f / 480f * screenHeight / screenWidth;
-		float newscalex3 = scaley * 480f / 800f * screenHeight / screenWidth;
-		float scaley4 = scaley * 480f / 800f * screenWidth / screenHeight;
-		float scaley5 = scaley * 800f / 480f * screenWidth / screenHeight;
-		float scaley6 = scaley * 800f / 480f * screenHeight / screenWidth;
+		float scalex = transform.localScale.x;
+		float newscalex = scalex * 480f / 800f * screenWidth / screenHeight;
 		// Only x changes; y and z scale stay as authored.
-		base.transform.localScale = new Vector3(scaley2, base.transform.localScale.y, base.transform.localScale.z);
-		float newx = base.transform.localPosition.x * 480f / 800f * screenWidth / screenHeight;
-		base.transform.localPosition = new Vector3(newx, base.transform.localPosition.y, base.transform.localPosition.z);
+		transform.localScale = new Vector3(newscalex, transform.localScale.y, transform.localScale.z);
+		float newx = transform.localPosition.x * 480f / 800f * screenWidth / screenHeight;
+		transform.localPosition = new Vector3(newx, transform.localPosition.y, transform.localPosition.z);
 	}
 	
 	/// <summary>
@@ -43,7 +31,7 @@ public class MultiresolutionObject : MonoBehaviour
 	/// </summary>
 	public static void MultiScaleX(GameObject obj)
 	{
-		float newx = obj.transform.localPosition.x * 480f / 800f * (float)Screen.width / (float)Screen.height;
+		float newx = obj.transform.localPosition.x * 480f / 800f * Screen.width / Screen.height;
 		obj.transform.localPosition = new Vector3(newx, obj.transform.localPosition.y, obj.transform.localPosition.z);
 	}
 }
