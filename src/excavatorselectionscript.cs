@@ -38,7 +38,6 @@ public class excavatorselectionscript : MonoBehaviour {
 		if(exnumber==1)
 		{
 			buy.SetActive(false);
-            buy.SetActive(false);
 			yellow.SetActive(true);
 			red.SetActive(false);
 		}
